@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// call animator trigger when button is pressed
+/// </summary>
+public partial class TriggerOnButton : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        anim = GetComponent<Animator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(Input.GetButtonDown(buttonName))
+        {
+            // The trigger stays set until an animator transition consumes it.
+            anim.SetTrigger(triggerName);
+        }
+    }
+}
