@@ -61,4 +61,8 @@ public partial class BinkyBoink : MonoBehaviour
 
     // the amount of random jitter on jump force application point
     public float jitter = 0.2f;
+
+    Rigidbody body;
+    Animator animator;
+    AudioSource audio;
 }

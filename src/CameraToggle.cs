@@ -36,4 +36,7 @@ public partial class CameraToggle : MonoBehaviour
     }
 
     public float seconds = 5;
+
+    float holdTime;
+    Camera cam;
 }

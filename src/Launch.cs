@@ -27,4 +27,10 @@ public partial class Launch : MonoBehaviour
         // Later bounces stay silent. Each new instance starts unplayed in Awake.
         played = true;
     }
+
+    public AudioSource source;
+    public AudioClip[] clips;
+    public float power;
+    public float randomness;
+    bool played;
 }

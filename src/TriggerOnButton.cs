@@ -20,4 +20,8 @@ public partial class TriggerOnButton : MonoBehaviour
             anim.SetTrigger(triggerName);
         }
     }
+
+    public string buttonName;
+    public string triggerName;
+    Animator anim;
 }

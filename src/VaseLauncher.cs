@@ -28,4 +28,8 @@ public partial class VaseLauncher : MonoBehaviour {
 
     int    vases  = 20;
     float  period = 0.2f;
+
+    public GameObject vase;
+    int    count;
+    float  time;
 }
