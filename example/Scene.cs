@@ -29,7 +29,6 @@ public static class Scene
         camera.AddComponent<CameraToggle>();
         new GameObject("quit").AddComponent<PressEscToQuitBinkyGameOhNo>();
         var vase = new GameObject("vase");
-        // a prefab, out of the scene
         Engine.scene.Remove(vase);
         vase.AddComponent<Rigidbody>();
         var launch = vase.AddComponent<Launch>();

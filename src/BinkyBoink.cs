@@ -12,10 +12,16 @@ public partial class BinkyBoink : MonoBehaviour
         audio = GetComponent<AudioSource>();
     }
 
+    void Update()
+    {
+        // a press waits for the next physics step
+        jump |= Input.GetButtonDown("Jump");
+    }
+
     private void FixedUpdate()
     {
         // if the jump button is pushed and touching the floor, jump
-        if(Input.GetButtonDown("Jump") && grounded > 0)
+        if(jump && grounded > 0)
         {
             audio.Play();
             // when mostly upright, jump along the own up axis
@@ -33,6 +39,7 @@ public partial class BinkyBoink : MonoBehaviour
                 body.AddForceAtPosition(Vector3.up * power, transform.position + Random.insideUnitSphere * jitter, ForceMode.Impulse);
             }
         }
+        jump = false;
         // set animation based on current speed
         animator.SetFloat("speed", body.velocity.magnitude);
     }
@@ -65,4 +72,5 @@ public partial class BinkyBoink : MonoBehaviour
     Rigidbody body;
     Animator animator;
     AudioSource audio;
+    bool jump;
 }

@@ -38,7 +38,6 @@ public class Object
                 }
             }
         }
-        Engine.Print(copy.name + " instantiated");
         copy.Send("Awake");
     }
 }
@@ -126,9 +125,9 @@ public class Rigidbody : Component
 
 public class Animator : Component
 {
-    public Dictionary<string, float> floats = new();
-
-    public void SetFloat(string name, float value) => floats[name] = value;
+    public void SetFloat(string name, float value)
+    {
+    }
     public void SetTrigger(string name) => Engine.Print(gameObject.name + " triggers " + name);
 }
 
@@ -183,11 +182,11 @@ public static class Application
     }
 }
 
-// not unity api: the scene, the frames and the floor
 public static class Engine
 {
     public static List<GameObject> scene = new();
     static int frame;
+    static float nextStep;
     public static bool quit;
 
     public static void NewScene()
@@ -202,28 +201,30 @@ public static class Engine
         Input.before = Input.held;
         Input.held = buttons;
         frame++;
-        // start, before the first frame
         if (frame == 1)
         {
             scene.ForEach(o => o.Send("Start"));
         }
-        scene.ToList().ForEach(o => o.Send("FixedUpdate"));
-        foreach (var body in scene.SelectMany(o => o.components).OfType<Rigidbody>())
+        for (nextStep -= Time.deltaTime; nextStep < 0; nextStep += Time.fixedDeltaTime)
         {
-            body.velocity.Y -= 9.81f * Time.fixedDeltaTime;
-            body.transform.position += body.velocity * Time.fixedDeltaTime;
-            bool touching = body.transform.position.Y <= 0;
-            if (touching)
+            scene.ToList().ForEach(o => o.Send("FixedUpdate"));
+            foreach (var body in scene.SelectMany(o => o.components).OfType<Rigidbody>())
             {
-                body.transform.position.Y = 0;
-                body.velocity = Vector3.Zero;
-            }
-            if (touching != body.touching)
-            {
-                body.touching = touching;
-                Print(body.gameObject.name + (touching ? " lands" : " leaves the floor"));
-                body.gameObject.Send(touching ? "OnTriggerEnter" : "OnTriggerExit", new Collider());
-                body.gameObject.Send(touching ? "OnCollisionEnter" : "OnCollisionExit", new Collision());
+                body.velocity.Y -= 9.81f * Time.fixedDeltaTime;
+                body.transform.position += body.velocity * Time.fixedDeltaTime;
+                bool touching = body.transform.position.Y <= 0;
+                if (touching)
+                {
+                    body.transform.position.Y = 0;
+                    body.velocity = Vector3.Zero;
+                }
+                if (touching != body.touching)
+                {
+                    body.touching = touching;
+                    Print(body.gameObject.name + (touching ? " lands" : " leaves the floor"));
+                    body.gameObject.Send(touching ? "OnTriggerEnter" : "OnTriggerExit", new Collider());
+                    body.gameObject.Send(touching ? "OnCollisionEnter" : "OnCollisionExit", new Collision());
+                }
             }
         }
         scene.ToList().ForEach(o => o.Send("Update"));

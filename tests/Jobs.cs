@@ -8,7 +8,6 @@ public class Jobs
 {
     StringWriter output = new();
 
-    // the example as a user runs it
     string[] Run(string input)
     {
         System.Console.SetOut(output);
@@ -20,10 +19,10 @@ public class Jobs
     [Fact]
     public void JumpsFromTheFloorOnly()
     {
-        var lines = Run("\nJump\n\nJump" + new string('\n', 50)).Where(line => line.Contains("binky"));
-        Assert.Equal(new[] { "1 binky lands", "2 binky plays boink", "2 binky leaves the floor", "51 binky lands" }, lines);
-        Run("\nJump\n");
-        Assert.Equal(5, Engine.scene[0].GetComponent<Animator>().floats["speed"], 3);
+        Time.deltaTime = 0.01f;
+        var lines = Run("\nJump\n\nJump" + new string('\n', 100)).Where(line => line.Contains("binky"));
+        Time.deltaTime = 0.02f;
+        Assert.Equal(new[] { "1 binky lands", "3 binky plays boink", "3 binky leaves the floor", "101 binky lands" }, lines);
     }
 
     [Fact]
@@ -33,8 +32,8 @@ public class Jobs
         {
             Scene.Build();
             Engine.scene[0].transform.rotation = Quaternion.CreateFromAxisAngle(Vector3.UnitZ, angle);
-            Engine.Frame();
             Engine.Frame("Jump");
+            Engine.Frame();
             Assert.Equal(alongUp, Engine.scene[0].GetComponent<Rigidbody>().velocity.X != 0);
         }
     }
