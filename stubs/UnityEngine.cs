@@ -128,6 +128,7 @@ public class Animator : Component
     public void SetFloat(string name, float value)
     {
     }
+
     public void SetTrigger(string name) => Engine.Print(gameObject.name + " triggers " + name);
 }
 
