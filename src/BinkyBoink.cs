@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// main character control
 /// </summary>
-public partial class BinkyBoink : MonoBehaviour
+public class BinkyBoink : MonoBehaviour
 {
     void Start()
     {

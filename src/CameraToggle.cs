@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// camera toggle on/off switch when holding the jump button
 /// </summary>
-public partial class CameraToggle : MonoBehaviour
+public class CameraToggle : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// launch an object and play a sound on collision
 /// </summary>
-public partial class Launch : MonoBehaviour
+public class Launch : MonoBehaviour
 {
     void Awake()
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// call animator trigger when button is pressed
 /// </summary>
-public partial class TriggerOnButton : MonoBehaviour
+public class TriggerOnButton : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()

@@ -4,7 +4,7 @@ using UnityEngine;
 /// launch a fixed number of instances at fixed intervals into direction of transform (z+ forward) for once
 /// </summary>
 
-public partial class VaseLauncher : MonoBehaviour {
+public class VaseLauncher : MonoBehaviour {
     // Start is called before the first frame update
     void Start () {
         count = 0;
